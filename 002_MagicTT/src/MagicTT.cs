@@ -64,7 +64,7 @@ namespace MagicTT
                     string xmlTranslationsFilePath = Path.GetTempPath() + "translations.xml";
                     using (StreamWriter sw = new StreamWriter(xmlTranslationsFilePath))
                     {
-                        sw.Write(TTResources.SuperXmlInheritor);
+                        sw.Write(TTResources.translations);
                     }
                     return xmlTranslationsFilePath;
                 }
