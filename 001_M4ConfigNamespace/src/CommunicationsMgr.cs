@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.ServiceModel;
+using System.ServiceModel.Channels;
 using System.Threading;
 using System.Windows;
 using System.Xml;
@@ -16,13 +17,6 @@ using Microsoft.ServiceModel.Samples;
 
 namespace M4ConfigNamespace
 {
-    public struct FileStruct
-    {
-        public string filename;
-        public FileType filetype;
-    }
-    public enum FileType { DIRECTORY, FILE };
-
     class CommunicationsMgr
     {
         #region VARIABLES

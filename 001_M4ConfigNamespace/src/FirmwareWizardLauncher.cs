@@ -4,8 +4,6 @@ using System.Windows.Threading;
 using System.Windows.Controls;
 using System.Windows.Media.Animation;
 using System.Xml.Schema;
-using Privifen;
-using SoltaNix;
 using System.ServiceModel.Discovery;
 using System.ServiceModel;
 using System.Xml.XPath;

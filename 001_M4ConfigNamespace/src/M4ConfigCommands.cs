@@ -1,8 +1,6 @@
 using System.Windows.Input;
 using System.Windows;
 using System.Windows.Threading;
-using SoltaNix;
-using Privifen;
 
 namespace M4ConfigNamespace
 {

@@ -789,7 +789,7 @@ namespace M4ConfigNamespace
 
                     custDiag.ShowDialog();
                     Environment.CurrentDirectory = curDir;
-                    if (custDiag.DialogResult == CustomTTResult.Ok)
+                    if (custDiag.DialogResult == CustomTTResult.ManualTT)
                     {
                         byte[] data = File.ReadAllBytes(custDiag.CustomTTPath);
                         // We now need to update the configuration element to point to the new translation table filename

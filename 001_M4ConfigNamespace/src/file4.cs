@@ -69,6 +69,31 @@ namespace M4ConfigNamespace
     }
 
     public delegate void WizardReturnEventHandler(object sender, WizardReturnEventArgs e);
+
+    /// <summary>
+    /// What a wizard reports when it ends: how it ended and the data its pages filled in.
+    /// </summary>
+    public class WizardReturnEventArgs : EventArgs
+    {
+        public WizardReturnEventArgs(WizardResult result, object data)
+        {
+            Result = result;
+            Data = data;
+        }
+
+        public WizardResult Result { get; private set; }
+        public object Data { get; private set; }
+    }
+
+    /// <summary>
+    /// One installed package of the controller, as the firmware versions list shows it.
+    /// </summary>
+    public class ServiceVersion
+    {
+        public string ServiceName { get; set; }
+        public string Version { get; set; }
+        public string Status { get; set; }
+    }
 }
 
 namespace M4ConfigNamespace.PlayerConfigurationReference
