@@ -390,14 +390,14 @@ namespace M4ConfigNamespace
             {
                 SaveEmbeddedAppDataToDisk("SIGN_RESOURCES.XML", "M4ConfigNamespace.AppDataFiles.SIGN_RESOURCES.XML");
             }
-            if (!File.Exists("SuperXmlExpander.xslt"))
+            if (!File.Exists("expander.xslt"))
             {
-                SaveEmbeddedAppDataToDisk("SuperXmlExpander.xslt", "M4ConfigNamespace.AppDataFiles.SuperXmlExpander.xslt");
+                SaveEmbeddedAppDataToDisk("expander.xslt", "M4ConfigNamespace.AppDataFiles.SuperXmlExpander.xslt");
             }
 
-            if (!File.Exists("SuperXmlInheritor.xslt"))
+            if (!File.Exists("inheritor.xslt"))
             {
-                SaveEmbeddedAppDataToDisk("SuperXmlInheritor.xslt", "M4ConfigNamespace.AppDataFiles.SuperXmlInheritor.xslt");
+                SaveEmbeddedAppDataToDisk("inheritor.xslt", "M4ConfigNamespace.AppDataFiles.SuperXmlInheritor.xslt");
             }
         }
 
@@ -1376,14 +1376,14 @@ namespace M4ConfigNamespace
         }
 
         /// <summary>
-        /// Looks the name up as an XPath relative to the document node, so it matches only the root
-        /// element. Any other name gives null, the assignment throws, and false is returned.
+        /// Sets the first direct child of the root with that name, the element GetXmlValue reads.
+        /// An absent name gives null, the assignment throws, and false is returned.
         /// </summary>
         private bool SetXmlValue(string elemName, string elemValue)
         {
             try
             {
-                XmlElement elem = (XmlElement)configDoc.SelectSingleNode(elemName);
+                XmlElement elem = configDoc.DocumentElement[elemName];
                 elem.InnerText = elemValue;
                 return true;
             }

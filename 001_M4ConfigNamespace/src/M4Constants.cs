@@ -16,7 +16,7 @@ namespace M4ConfigNamespace
         {
             //Get the common application data path
             return Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) +
-                   @"\Daktronics\M4Config\";
+                   @"\Privifen\M4Config\";
         }
 
         //all MLC sizes
