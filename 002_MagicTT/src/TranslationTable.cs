@@ -141,8 +141,8 @@ namespace MagicTT
                 throw new ArgumentException("Cannot write to stream", "stream");
             }
 
-            // tableAddress is the total entry count that record lengths are measured against; it
-            // is zero in both create paths.
+            // tableAddress is the total entry count that record lengths are measured against; both
+            // create paths reset it and the table writers advance it once per cell.
             UInt64 data = tableAddress;
             UInt32 nStopCounter = 0;
             bool bHasWroteAnything = false;
