@@ -51,10 +51,7 @@ namespace SignControllerStandIn
 
         public string TestPattern { get; private set; }
 
-        public string Name
-        {
-            get { return "sign-controller"; }
-        }
+        public const string Name = "sign-controller";
 
         private XmlDocument Load(string file)
         {

@@ -55,7 +55,7 @@ namespace SignControllerStandIn
                 if (context.Request.Headers["Authorization"] != credentials)
                 {
                     response.StatusCode = 401;
-                    response.AddHeader("WWW-Authenticate", "Basic realm=\"" + controller.Name + "\"");
+                    response.AddHeader("WWW-Authenticate", "Basic realm=\"" + Controller.Name + "\"");
                     return;
                 }
                 string action = (context.Request.Headers["SOAPAction"] ?? "").Trim('"');
@@ -75,7 +75,7 @@ namespace SignControllerStandIn
                 {
                     response.StatusCode = 500;
                     reply = "<s:Fault><faultcode xmlns:c=\"" + RP + "\">c:" + fault.Code + "</faultcode><faultstring>"
-                        + SecurityElement(fault.Message) + "</faultstring></s:Fault>";
+                        + System.Security.SecurityElement.Escape(fault.Message) + "</faultstring></s:Fault>";
                 }
                 Console.WriteLine("{0} {1}", port, action);
                 byte[] bytes = Encoding.UTF8.GetBytes("<s:Envelope xmlns:s=\"" + SoapNamespace + "\"><s:Body>" + reply + "</s:Body></s:Envelope>");
@@ -92,11 +92,6 @@ namespace SignControllerStandIn
             {
                 response.Close();
             }
-        }
-
-        private static string SecurityElement(string text)
-        {
-            return System.Security.SecurityElement.Escape(text);
         }
 
         private static string Empty(string wrapper, string ns)
