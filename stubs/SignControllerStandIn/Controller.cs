@@ -157,7 +157,7 @@ namespace SignControllerStandIn
                 switch (type)
                 {
                     case "DebianPackage":
-                        Match m = Regex.Match(Path.GetFileName(path), @"^(?<name>\w+)-(?<version>\d+\.\d+\.\d+)(?:-\w+)?\.deb$");
+                        Match m = Regex.Match(Path.GetFileName(path), @"^(?<name>[\w-]+?)-(?<version>\d+\.\d+\.\d+)(?:-\w+)?\.deb$");
                         if (!m.Success)
                         {
                             throw new ControllerFault("InvalidPackage", Path.GetFileName(path) + " is not a package name");

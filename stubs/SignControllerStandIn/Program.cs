@@ -25,7 +25,8 @@ namespace SignControllerStandIn
                         return 2;
                 }
             }
-            Directory.CreateDirectory(ftpRoot);
+            // The firmware and bootload wizards store into these folders without creating them.
+            Directory.CreateDirectory(Path.Combine(ftpRoot, "home", "Obdenia", ".update"));
 
             Controller controller = new Controller(Path.Combine(AppContext.BaseDirectory, "Data"), ftpRoot);
             SoapServer soap = new SoapServer(controller, user, password);

@@ -33,6 +33,7 @@ namespace SignControllerStandIn
             {
                 HttpListener listener = new HttpListener();
                 listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
+                listener.Prefixes.Add("http://localhost:" + port + "/");
                 listener.Start();
                 Task.Run(() => Serve(listener, port));
             }
