@@ -200,6 +200,11 @@ namespace M4ConfigNamespace
                         return false;
                     }
                 }
+                else
+                {
+                    // Not sent: the completion handler ends the send and shows why.
+                    evHandler(this, new AsyncCompletedEventArgs(new XmlSchemaValidationException("Couldn't Validate the configuration against the schema"), false, null));
+                }
             }
             return retVal;
         }
@@ -740,6 +745,7 @@ namespace M4ConfigNamespace
         #region Misc Private Methods
         private void ValidationCallback(object sender, ValidationEventArgs args)
         {
+            validatedSuccessfully = false;
 #region LOCALIZE - translated string
             statusBar.SetLabel("Couldn't Validate Configuration", StatusType.Error, "Couldn't Validate the configuration against the schema");
 #endregion //LOCALIZE - translated string

@@ -182,7 +182,7 @@ namespace M4ConfigNamespace
         public void RefreshList(XmlElement newElement)
         {
             if (ParentRecord != null)
-                ParentRecord.RefreshList(newElement.ParentNode as XmlElement);
+                ParentRecord.RefreshList(newElement?.ParentNode as XmlElement);
             else
             {
                 MainWindow.Update(newElement);
