@@ -35,7 +35,7 @@ namespace MagicTT
             long seconds = (long)delta.TotalSeconds;
 
             string datestring = dateTime.ToString("MMM dd yyyy");
-            string timestring = dateTime.ToString("hh:mm:ss");
+            string timestring = dateTime.ToString("HH:mm:ss");
 
             WriteHexData.WriteHexString(dataList, datestring);
             WriteHexData.WriteHexString(dataList, timestring);

@@ -75,14 +75,12 @@ namespace MagicTT
 
             ASCIIEncoding byteEncoding = new ASCIIEncoding();
 
-            // The checksum adds the whole address value, not its two bytes separately; only the
-            // low byte is written, so addresses above 255 still yield the sum of the full integer.
             checksum += (int)GetLength;
             String sLength = String.Format("{0:X2}", GetLength);
             byte[] bufLength = byteEncoding.GetBytes(sLength);
             outStream.Write(bufLength, 0, bufLength.Length);
 
-            checksum += address;
+            checksum += (address >> 8) + (address & 0xFF);
             String sAddr = String.Format("{0:X4}", address);
             byte[] bufAddr = byteEncoding.GetBytes(sAddr);
             outStream.Write(bufAddr, 0, bufAddr.Length);

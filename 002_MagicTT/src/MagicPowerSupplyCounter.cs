@@ -62,6 +62,7 @@ namespace MagicTT
                 if (isSingleSectionDisplay && signWidth <= 336)
                 {
                     array[0] = signWidth;
+                    return array;
                 }
             }
             

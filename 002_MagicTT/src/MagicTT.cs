@@ -360,8 +360,6 @@ namespace MagicTT
 
             for (int i = 0; i < pPortCount; i++)
             {
-                // Port headers are appended to dcf in call order, and
-                // AddNodeHeaderToTranslationTable later indexes dcf.portHeaders by face.
                 pPortHeaderList.Add(AddPortHeaderToConfig(pPortArray[i], false, dcf, ddElem, signWidth, signHeight, cFaces, res.ModSize.Width, res.ModSize.Height));
             }
             // add secondary ports
@@ -548,9 +546,7 @@ namespace MagicTT
                         }
                     }
                 }
-                // Face i writes to port header i, so the faces must not outnumber the port
-                // headers.
-                dcf.portHeaders[i].ISACDevices = isacs;
+                port.ISACDevices = isacs;
             }
             dcf.nodeHeaders.Add(node);
             return node;

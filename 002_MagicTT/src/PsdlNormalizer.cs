@@ -51,10 +51,8 @@ namespace MagicTT
             {
                 psdlXslt.Load(this.xmlExpanderFilePath);
                 psdlXslt.Transform(this.psdlDoc, null, psdlStream);
-                // GetBuffer returns the whole internal buffer, which can include unused trailing
-                // bytes beyond the written length.
-                byte[] bufPsdl = psdlStream.GetBuffer();
-                string sPsdl = UTF8Encoding.ASCII.GetString(bufPsdl);
+                byte[] bufPsdl = psdlStream.ToArray();
+                string sPsdl = Encoding.UTF8.GetString(bufPsdl);
                 // Drops anything before the root element, such as an XML declaration or byte order
                 // mark, so LoadXml sees the root first; if "<SIGN" is absent IndexOf returns -1
                 // and Substring throws.
@@ -65,8 +63,8 @@ namespace MagicTT
                 psdlStream = new MemoryStream();
                 psdlXslt.Load(this.xmlInheritorFilePath);
                 psdlXslt.Transform(psdlDoc, null, psdlStream);
-                bufPsdl = psdlStream.GetBuffer();
-                sPsdl = UTF8Encoding.ASCII.GetString(bufPsdl);
+                bufPsdl = psdlStream.ToArray();
+                sPsdl = Encoding.UTF8.GetString(bufPsdl);
                 sPsdl = sPsdl.Substring(sPsdl.IndexOf("<SIGN"));
                 this.psdlDoc.LoadXml(sPsdl);
 

@@ -63,8 +63,8 @@ namespace MagicTT
                 if (h < m_nVertical - 1)
                 {
                     // Carriage return: steps back from the last column to the first and down one
-                    // row, e.g. wall 300, device 100 gives (-200, 100).
-                    m_pVectors[nVectorCount++] = new Vector(-(m_parentSize.Width - m_deviceSize.Width), m_deviceSize.Height);
+                    // row, e.g. wall 300 (or 350), device 100 gives (-200, 100).
+                    m_pVectors[nVectorCount++] = new Vector(-((m_nHorizontal - 1) * m_deviceSize.Width), m_deviceSize.Height);
                 }
             }
             // Terminating stride for the last device; with zero rows or columns this index is out

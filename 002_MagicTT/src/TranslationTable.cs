@@ -154,9 +154,11 @@ namespace MagicTT
             WriteHexData.WriteData(stream,ref checksum, 2, upperAddress);
             WriteHexData.EndRecord(stream, checksum);
             address = 0;
+            nRunningTotal = 0;
             
             // Start the first data record
             WriteHexData.StartRecord(stream, ref checksum, (byte)Math.Min(data, (ulong)(0xFF)), (ushort)(address + nRunningTotal), 0);
+            bHasWroteAnything = true;
             for (UInt32 i = 0; i < GetHeight; ++i)
             {
                 for (UInt32 j = 0; j < GetWidth; ++j)
@@ -190,7 +192,7 @@ namespace MagicTT
                             {
                                 WriteHexData.StartRecord(stream, ref checksum, 1, (ushort)(address + nRunningTotal),0);
                                 // increment the table pixel, so that it iterates correctly
-                                if (j < GetWidth)
+                                if (j < GetWidth - 1)
                                     ++j;
                                 else if (i < GetHeight)
                                 {

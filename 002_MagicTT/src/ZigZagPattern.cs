@@ -23,7 +23,7 @@ namespace MagicTT {
 				}
 				if (y < this.m_nVertical - 1) {
 					// Moves back to the row start and down one device height.
-					this.m_pVectors[index++] = new Vector(-(this.m_parentSize.Width - this.m_deviceSize.Width), this.m_deviceSize.Height);
+					this.m_pVectors[index++] = new Vector(-((this.m_nHorizontal - 1) * this.m_deviceSize.Width), this.m_deviceSize.Height);
 				}
 			}
 			this.m_pVectors[index++] = new Vector();

@@ -38,6 +38,19 @@ namespace MagicTT.Tests
         }
 
         [Fact]
+        public void EveryPortCarriesItsPowerSupplyCount()
+        {
+            TTArguments args = Arguments(96, 256, 1);
+            args.PrimaryPort = "0 1";
+            HexFile hex = new HexFile(MagicTT.GenerateM4TT(args));
+
+            int[][] ports = hex.Words(7).Where(w => w.Length == 14 && w[0] == 13).Skip(1).ToArray();
+            Assert.Equal(new[] { 0, 1 }, ports.Select(w => w[1]));
+            Assert.True(ports[0][13] > 0);
+            Assert.Equal(ports[0][13], ports[1][13]);
+        }
+
+        [Fact]
         public void LegacyTableFillsTheTemplate()
         {
             HexFile hex = new HexFile(MagicTT.GenerateLegacyTT("sign", 32, 96, 16, 32, "ED1016.1", 2, "tests"));

@@ -11,9 +11,9 @@ namespace MagicTT.Tests
     {
         // Walks the strides of a 2x2-cell device pattern over an 8x12 wall from a start cell and
         // returns the cells visited.
-        private static List<(int, int)> Walk(Func<CubeSize, CubeSize, PsdlPattern> create, int startX, int startY)
+        private static List<(int, int)> Walk(Func<CubeSize, CubeSize, PsdlPattern> create, int startX, int startY, int wallWidth = 8)
         {
-            PsdlPattern pattern = create(new CubeSize(2, 2), new CubeSize(8, 12));
+            PsdlPattern pattern = create(new CubeSize(2, 2), new CubeSize(wallWidth, 12));
             List<(int, int)> visited = new List<(int, int)>();
             int x = startX, y = startY;
             for (int i = 0; i < pattern.m_nVectorCount; i++)
@@ -47,6 +47,15 @@ namespace MagicTT.Tests
 
             Assert.Equal(24, visited.Distinct().Count());
             Assert.All(visited, c => Assert.True(c.X >= 0 && c.X < 8 && c.Y >= 0 && c.Y < 12 && c.X % 2 == 0 && c.Y % 2 == 0));
+        }
+
+        [Theory]
+        [InlineData("row by row")]
+        [InlineData("zigzag")]
+        public void EveryRowStartsAtTheFirstColumnOfAWallWithARemainder(string name)
+        {
+            // a wall 7 wide holds three devices 2 wide, with one column left over
+            Assert.All(Walk(gridPatterns[name], 0, 0, 7).Select((c, i) => c.Item1 - 2 * (i % 3)), x => Assert.Equal(0, x));
         }
 
         [Fact]
@@ -98,6 +107,9 @@ namespace MagicTT.Tests
             Assert.Equal(new[] { 128, 160 }, counter.GetWidthSectionArray(288, 2, resource, false));
             // four sections: two filler sections at the end, the rest split in two
             Assert.Equal(new[] { 256, 256, 64, 64 }, counter.GetWidthSectionArray(640, 4, resource, false));
+            // series-wired modules on a single-section sign keep one section of the whole width
+            resource.ModType = "12EV";
+            Assert.Equal(new[] { 48 }, counter.GetWidthSectionArray(48, 1, resource, true));
         }
 
         [Fact]
@@ -114,34 +126,51 @@ namespace MagicTT.Tests
 
     public class RecordTests
     {
-        [Fact]
-        public void HeaderRecordsCarryCountWordAndChecksum()
+        [Theory]
+        [InlineData(0x12)]
+        [InlineData(0x112)]
+        public void HeaderRecordsCarryCountWordAndChecksum(int start)
         {
             PortHeader port = new PortHeader { Port = 1, MLCs = 3, OutputEnabled = true };
-            int address = 0x12;
+            int address = start;
             port.SetAddress(ref address);
             MemoryStream stream = new MemoryStream();
             port.Write(stream);
 
             HexFile.Record record = HexFile.Parse(System.Text.Encoding.ASCII.GetString(stream.ToArray()).TrimEnd('\r'));
-            Assert.Equal((14, 0x12, 7), (record.Length, record.Address, record.Type));
-            Assert.Equal(0x12 + 14, address);
+            Assert.Equal((14, start, 7), (record.Length, record.Address, record.Type));
+            Assert.Equal(start + 14, address);
+        }
+
+        private static HexFile LegacyTable(int width, int height)
+        {
+            DisplayConfiguration dcf = new DisplayConfiguration();
+            XmlDocument doc = new XmlDocument();
+            doc.LoadXml(string.Format("<DD w='{0}' h='{1}'><MOD w='{0}' h='{1}'/></DD>", width, height));
+            dcf.translationTable.CreateLegacyTable(doc.DocumentElement);
+            MemoryStream stream = new MemoryStream();
+            dcf.Write(stream);
+            return new HexFile(stream.ToArray());
         }
 
         [Fact]
         public void TableRecordsHoldAtMost255Cells()
         {
-            DisplayConfiguration dcf = new DisplayConfiguration();
-            XmlDocument doc = new XmlDocument();
-            doc.LoadXml("<DD w='40' h='16'><MOD w='40' h='16'/></DD>");
-            dcf.translationTable.CreateLegacyTable(doc.DocumentElement);
-            MemoryStream stream = new MemoryStream();
-            dcf.Write(stream);
-
-            HexFile hex = new HexFile(stream.ToArray());
+            HexFile hex = LegacyTable(40, 16);
             Assert.Equal(new[] { 255, 255, 130 }, hex.Records.Where(r => r.Type == 0).Select(r => r.Length));
             Assert.Equal(new[] { 0, 255, 510 }, hex.Records.Where(r => r.Type == 0).Select(r => r.Address));
             Assert.Equal(Enumerable.Range(0, 640), hex.Table);
+            // a table of fewer than 255 cells is one whole record
+            Assert.Equal(Enumerable.Range(0, 20), LegacyTable(10, 2).Table);
+        }
+
+        [Fact]
+        public void TableGoesOnPastThe16BitAddressBoundary()
+        {
+            // cell 65535 is the last of a row of 255
+            HexFile hex = LegacyTable(255, 258);
+            Assert.Equal(Enumerable.Range(0, 255 * 258), hex.Table);
+            Assert.Equal(new[] { 0, 1 }, hex.Records.Where(r => r.Type == 4).Select(r => (r.Data[0] << 8) | r.Data[1]));
         }
     }
 
