@@ -75,6 +75,7 @@ namespace M4ConfigNamespace
         {
             nextButton.IsEnabled = nextEnable;
             cancelButton.IsEnabled = cancelEnable;
+            finishButton.IsEnabled = finishEnable;
         }
 
         private void nextButton_Click(object sender, RoutedEventArgs e)
@@ -84,6 +85,12 @@ namespace M4ConfigNamespace
             DeviceVersionPage nextPage = new DeviceVersionPage(wizardData, true);
             nextPage.Return += new System.Windows.Navigation.ReturnEventHandler<WizardResult>(wizardPage_Return);
             this.NavigationService.Navigate(nextPage);
+        }
+
+        private void finishButton_Click(object sender, RoutedEventArgs e)
+        {
+            (Parent as System.Windows.Window).Closing -= new CancelEventHandler(BootloadPage_Closing);
+            this.OnReturn(new ReturnEventArgs<WizardResult>(result));
         }
 
         private void cancelButton_Click(object sender, RoutedEventArgs e)

@@ -72,10 +72,11 @@ namespace M4ConfigNamespace
         {
             OpenFileDialog open = new OpenFileDialog();
             open.Filter = "Bootload Files |*.hex";
-            open.ShowDialog();
+            bool? chosen = open.ShowDialog();
             open.Multiselect = false;
-            // If the dialog is cancelled, FileName is empty and the path box is cleared.
-            bootloadPathTextBox.Text = open.FileName;
+            // A cancelled dialog leaves the path box as it was.
+            if (chosen == true)
+                bootloadPathTextBox.Text = open.FileName;
         }
         
         public void wizardPage_Return(object sender, ReturnEventArgs<WizardResult> e)

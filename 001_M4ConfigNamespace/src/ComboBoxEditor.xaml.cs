@@ -24,8 +24,8 @@ namespace M4ConfigNamespace
             PropName = PropertyName;
             XmlSchemaElement schema = elem.SchemaInfo.SchemaElement;
             
-            SetDefaults();
             SetRange();
+            SetDefaults();
             SetName();
             SetValue();
         }  
@@ -40,15 +40,18 @@ namespace M4ConfigNamespace
             XElem.InnerText = xml;
         }
         /// <summary>
-        /// If the schema gives a default value it is selected first, and SetValue then selects the
-        /// element's current text.
+        /// If the schema gives a default value it is selected first, once SetRange has filled the
+        /// choices, and SetValue then selects the element's current text. InnerText is restored
+        /// because the selection raises SelectionChanged.
         /// </summary>
         public void SetDefaults()
         {
+            string xml = XElem.InnerText;
             if (XElem.SchemaInfo.SchemaElement.DefaultValue != null)
             {
                 PropertyComboBox.SelectedItem = XElem.SchemaInfo.SchemaElement.DefaultValue;
             }
+            XElem.InnerText = xml;
         }
         /// <summary>
         /// This fills choices from enumeration facets for strings, or true and false for booleans.
@@ -93,9 +96,10 @@ namespace M4ConfigNamespace
 
             XmlElement createdElem = createDoc.CreateElement(XElem.Name, XElem.NamespaceURI);
 
-            // Before the control is loaded, the element is returned with no text.
+            // Before the control is loaded, the element is returned with no text. With nothing
+            // selected, the element keeps its own text.
             if (this.IsLoaded == true)
-                createdElem.InnerText = PropertyComboBox.SelectedItem.ToString();
+                createdElem.InnerText = (PropertyComboBox.SelectedItem ?? XElem.InnerText).ToString();
 
             return createdElem;
         }

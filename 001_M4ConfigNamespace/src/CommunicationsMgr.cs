@@ -344,7 +344,7 @@ namespace M4ConfigNamespace
 
                     int nFsPos = strLine.LastIndexOf('/');
                     if (nFsPos == -1)
-                        nFsPos = strLine.Substring(0, 56).LastIndexOf(' ');
+                        nFsPos = strLine.Substring(0, Math.Min(56, strLine.Length)).LastIndexOf(' ');
                     strLine = strLine.Substring(nFsPos + 1);
                     fs.filename = strLine;
 
@@ -404,20 +404,20 @@ namespace M4ConfigNamespace
             }
             exceptionThrown = false;
 
-            //need to delete the file if it exists
-            if (FileExistsOnController(address, filePath, !firmwareUpload))
-            {
-                RemoveFTPFile(address, filePath);
-            }
-
-            //upload the graphic file to the controller
             try
             {
+                //need to delete the file if it exists
+                if (FileExistsOnController(address, filePath, !firmwareUpload))
+                {
+                    RemoveFTPFile(address, filePath);
+                }
+
+                //upload the graphic file to the controller
                 Uri uploadUri = new Uri("ftp://" + address + ":" + defaultFtpPort + "/" + filePath);
 
                 // Create directories in path if necessary.
                 int lastPos = filePath.LastIndexOf('/');
-                if (lastPos != -1)
+                if (lastPos > 0)
                 {
                     // Don't recursively create directories if we're just loading firmware.
                     if (autoCreateSubfolder == true)
@@ -559,6 +559,7 @@ namespace M4ConfigNamespace
                     {
 #region LOCALIZE - translated string
                         args.bootloadWorker.ReportProgress(progress, "Device bootload failed while installing!");
+                        args.rpClient.Close();
                         return;
 #endregion //LOCALIZE - translated string
                     }
@@ -582,7 +583,10 @@ namespace M4ConfigNamespace
                 {
                     timeoutRetry--;
                     if (timeoutRetry == 0)
+                    {
+                        args.rpClient.Abort();
                         throw tex;
+                    }
                 }
                 if (bootloadComplete == false)
                 {
@@ -647,7 +651,7 @@ namespace M4ConfigNamespace
                 }
             }
             // Check if we're done.
-            if ((slashIndex != -1) && (createDirectory.Length > slashIndex + 2))
+            if ((slashIndex != -1) && (createDirectory.Length > slashIndex + 1))
             {
                 rootPath += firstDir.Substring(0);
                 createDirectory = createDirectory.Substring(slashIndex + 1);
@@ -1093,6 +1097,10 @@ namespace M4ConfigNamespace
                     return pd.Cancelled;
                 }
             }
+            finally
+            {
+                rpClient.Abort();
+            }
             return false;
         }
         private bool TestPCClient(EndpointAddress epAddress)
@@ -1117,6 +1125,10 @@ namespace M4ConfigNamespace
                     userPass = pd.ShowDialogWithResult();
                     return pd.Cancelled;
                 }
+            }
+            finally
+            {
+                pcClient.Abort();
             }
 
             return false;

@@ -63,7 +63,7 @@ namespace M4ConfigNamespace
             // back to the XML.
             if (IsLoaded)
             {
-                XElem.InnerText = SpinBox.Value.Value.ToString(CultureInfo.InvariantCulture);
+                XElem.InnerText = SpinBox.Value?.ToString(CultureInfo.InvariantCulture);
 
                 if (XElem.Name == "ModulePitch")
                 {

@@ -123,7 +123,8 @@ namespace M4ConfigNamespace
             // that first load from writing to the XML or marking the editor as modified.
             if (IsLoaded)
             {
-                XElem.InnerText = SpinBox.Value.Value.ToString();
+                // A cleared box stores an empty element, as GetXml writes it.
+                XElem.InnerText = SpinBox.Value.ToString();
                 SetModified(true);
                 // A change to any of these size elements means the translation table must be
                 // rebuilt.

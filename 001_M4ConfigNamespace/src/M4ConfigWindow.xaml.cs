@@ -116,10 +116,10 @@ namespace M4ConfigNamespace
             string file = M4Constants.GetAppDataPath() + "settings.xml";
             // Throws if the file is absent. CreateMissingAppDataFiles runs first in Initialize to
             // copy the embedded default.
-            XmlReader reader = XmlReader.Create(file);
-
-            settingsDoc.Load(reader);
-            reader.Close();
+            using (XmlReader reader = XmlReader.Create(file))
+            {
+                settingsDoc.Load(reader);
+            }
             settingsRootElem = settingsDoc.DocumentElement;
 
 
@@ -1445,6 +1445,7 @@ namespace M4ConfigNamespace
             if (ttData == null)
             {
                 thisWin.needsTTUpdate = false;
+                EnableSetConfig(thisWin.PropertyList.Children.Count > 0);
                 statusBar.SetLabel("Failed to create TT", StatusType.Error, e.Result as string);
                 MessageBox.Show(this, "M4Config was unable to create a translation table based on the current configuration.\nThis could be due to:\n" + e.Result, "M4Config TT Error");
                 return;

@@ -260,7 +260,7 @@ namespace M4ConfigNamespace
             
             //Check1 to see if siblings of the next record up are available.
             //We've already checked the availability of this item's siblings.
-            return SelectSiblingFromCurrentItem(tmpParent.ParentRecord, steps);
+            return SelectSiblingFromCurrentItem(tmpParent, steps);
         }
 
         /// <summary>

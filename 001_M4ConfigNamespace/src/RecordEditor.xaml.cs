@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Xml;
 using System.Windows;
 using System.Windows.Controls;
@@ -235,9 +236,8 @@ namespace M4ConfigNamespace
                         case XmlTypeCode.UnsignedShort:
                             return AddIntegerEditor(newElem, insert, 0, System.UInt16.MaxValue);
 
-                        // Signed byte is limited to 0 through 255 here, the same as unsigned byte.
                         case XmlTypeCode.Byte:
-                            return AddIntegerEditor(newElem, insert, 0, System.Byte.MaxValue);
+                            return AddIntegerEditor(newElem, insert, System.SByte.MinValue, System.SByte.MaxValue);
 
                         case XmlTypeCode.UnsignedByte:
                             return AddIntegerEditor(newElem, insert, 0, System.Byte.MaxValue);
@@ -274,8 +274,8 @@ namespace M4ConfigNamespace
             }
         }
         /// <summary>
-        /// A string restricted by enumeration gets a combo box. A restriction by pattern, or one
-        /// with no facets, gets a text box. Only the first facet is checked, and any other shape
+        /// A string restricted by enumeration gets a combo box. A restriction by other facets,
+        /// such as a pattern or a length, or one with no facets, gets a text box. Any other shape
         /// adds no editor and returns 0.
         /// </summary>
         public int MakeStringTypeDecision(XmlElement strElem, bool insert)
@@ -288,11 +288,11 @@ namespace M4ConfigNamespace
                     XmlSchemaSimpleTypeRestriction typeRestriction = (XmlSchemaSimpleTypeRestriction)simpleType.Content;
                     if (typeRestriction.Facets.Count > 0)
                     {
-                        if (typeRestriction.Facets[0] is XmlSchemaEnumerationFacet)
+                        if (typeRestriction.Facets.OfType<XmlSchemaEnumerationFacet>().Any())
                         {
                             return AddComboBoxEditor(strElem, insert);
                         }
-                        else if (typeRestriction.Facets[0] is XmlSchemaPatternFacet)
+                        else
                         {
                             return AddTextEditor(strElem, insert);                            
                         }
@@ -449,7 +449,8 @@ namespace M4ConfigNamespace
             {
                 XmlSchemaElement xsElem = (XmlSchemaElement)obj;
                 System.Windows.Controls.MenuItem mi = new System.Windows.Controls.MenuItem();
-                mi.Name = xsElem.Name;
+                // A WPF name takes no '-' or '.', which XML names may hold.
+                mi.Name = xsElem.Name.Replace('-', '_').Replace('.', '_');
                 mi.Header = xsElem.Name;
                 mi.Click += MenuItemClicked;
                 AddPropertyButton.ContextMenu.Items.Add(mi);
@@ -506,17 +507,18 @@ namespace M4ConfigNamespace
             bool lastNode = false;
             XmlNode insertAfterNode = XElem.ChildNodes[0];
 
-            // This finds an existing child whose name comes later in the sequence; the new element
-            // is placed before it. If none exists, or the chosen name is last in the sequence, it
-            // is appended after the last child.
+            // This finds the first existing child whose name comes later in the sequence; the new
+            // element is placed before it. If none exists, or the chosen name is last in the
+            // sequence, it is appended after the last child.
             for(int i = elementIndex; i < elementListOrder.GetLength(0) && index == false; i++)
             {
-                foreach(XmlElement elem in this.XElem.ChildNodes)
+                foreach(XmlNode elem in this.XElem.ChildNodes)
                 {
                     if (elem.Name == elementListOrder[i])
                     {
                         insertAfterNode = elem;
                         index = true;
+                        break;
                     }
                 }
                 if (index == false && i == elementListOrder.GetLength(0) - 1)
@@ -527,17 +529,16 @@ namespace M4ConfigNamespace
 
             if (lastNode || elementIndex == elementListOrder.GetLength(0))
             {
-                // This relies on XElem already having at least one child node. ChildNodes[0] is
-                // used as the starting anchor.
-                insertAfterNode = insertAfterNode.ParentNode.LastChild;
-                insertAfterNode.ParentNode.InsertAfter(newElem, insertAfterNode);
+                // A record with no children left takes the new element as its only child.
+                insertAfterNode = XElem.LastChild;
+                XElem.InsertAfter(newElem, insertAfterNode);
             }
             else
             {
                 insertAfterNode.ParentNode.InsertBefore(newElem, insertAfterNode);
             }
 
-            string nodeName = insertAfterNode.Name;
+            string nodeName = insertAfterNode?.Name;
 
             Exception ex;
             if (ValidateDocument(out ex))

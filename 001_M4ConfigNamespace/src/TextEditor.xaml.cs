@@ -40,7 +40,7 @@ namespace M4ConfigNamespace
 
         private void Textbox_TextChanged(object sender, TextChangedEventArgs e)
         {
-            // IsMatch is not anchored, so the text passes if the pattern matches any part of it.
+            // The patterns are anchored in SetRange, so the whole text must match one.
             if (regex != null)
             {
                 if (regex.IsMatch(Textbox.Text))
@@ -132,7 +132,7 @@ namespace M4ConfigNamespace
                             XmlSchemaPatternFacet patternFacet = (XmlSchemaPatternFacet)facet;
                             // Only the last pattern facet is kept when a restriction lists
                             // several.
-                            regex = new Regex(facet.Value);
+                            regex = new Regex("^(" + facet.Value + ")$");
                         }
                     }
                 }
@@ -158,10 +158,10 @@ namespace M4ConfigNamespace
                                     {
                                         regexOptions += "|";
                                     }
-                                    // Each member's pattern is wrapped in parentheses and joined
-                                    // with "|". For example, "[0-9]+" and "0x[0-9A-F]+" become
-                                    // "([0-9]+)|(0x[0-9A-F]+)".
-                                    regexOptions += "(" + patternFacet.Value + ")";
+                                    // Each member's pattern is anchored and joined with "|". For
+                                    // example, "[0-9]+" and "0x[0-9A-F]+" become
+                                    // "^([0-9]+)$|^(0x[0-9A-F]+)$".
+                                    regexOptions += "^(" + patternFacet.Value + ")$";
                                 }
                             }
                         }

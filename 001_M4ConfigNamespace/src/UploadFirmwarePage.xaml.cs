@@ -185,6 +185,7 @@ namespace M4ConfigNamespace
             {
                 result = WizardResult.Canceled;
                 (this.Parent as Window).Close();
+                return;
             }
             if (e.Error != null)
             {
@@ -218,6 +219,7 @@ namespace M4ConfigNamespace
             {
                 result = WizardResult.Canceled;
                 (this.Parent as Window).Close();
+                return;
             }
             if (e.Error != null)
             {
@@ -308,10 +310,9 @@ namespace M4ConfigNamespace
                 string[] splitVersion = version.Split('.');
                 int major = int.Parse(splitVersion[0]);
                 int minor = int.Parse(splitVersion[1]);
-                // && binds tighter than ||. With major 4 or more, minor must also be 4 or more:
-                // 4.4 and 5.6 require install, but 4.3 and 5.2 do not. Major 1 needs minor 4 or
-                // more, and 2.x and 3.x never do.
-                if (major >= 4 && minor >= 4 || major == 1 && minor >= 4)
+                // Versions from 4.4 on require install, so 4.4, 5.0 and 6.2 do but 4.3 does not.
+                // Major 1 needs minor 4 or more, and 2.x and 3.x never do.
+                if (major > 4 || major == 4 && minor >= 4 || major == 1 && minor >= 4)
                 {
                   firmwareRequiresInstall = true;
                 }

@@ -126,41 +126,40 @@ namespace M4ConfigNamespace
                             break;
                         }
                 }
+            }
 
-                // This block runs inside the element loop, repeating once per element; with no
-                // elements these fields are never set.
-                ipAddress = sProp.EndpointAddress.Uri.DnsSafeHost;
-                port = sProp.EndpointAddress.Uri.Port;
-                // Takes the first XAddr as the MAC text, and throws if XAddrs is empty.
-                macAddress = sProp.XAddrs[0].OriginalString;
-                ContactTypeCollection ctc;
-                ctc = sProp.Types;
-                foreach (XmlQualifiedName qname in ctc)
+            // Set once from the endpoint, the addresses and the types, whatever elements came.
+            ipAddress = sProp.EndpointAddress.Uri.DnsSafeHost;
+            port = sProp.EndpointAddress.Uri.Port;
+            // Takes the first XAddr as the MAC text, and throws if XAddrs is empty.
+            macAddress = sProp.XAddrs[0].OriginalString;
+            ContactTypeCollection ctc;
+            ctc = sProp.Types;
+            foreach (XmlQualifiedName qname in ctc)
+            {
+                // A type name ends in ":port", so "playerd:5000" gives playerPort 5000; the
+                // order of the checks decides which one wins.
+                if (qname.Name.IndexOf("playerd") != -1)
                 {
-                    // A type name ends in ":port", so "playerd:5000" gives playerPort 5000; the
-                    // order of the checks decides which one wins.
-                    if (qname.Name.IndexOf("playerd") != -1)
-                    {
-                        // If there is no colon, LastIndexOf returns -1 and the whole name is
-                        // parsed, which throws unless it is numeric.
-                        playerPort = Convert.ToInt32(qname.Name.Substring(qname.Name.LastIndexOf(":") + 1));
-                    }
-                    else if (qname.Namespace.IndexOf("PlayerConfiguration") != -1)
-                    {
-                        configurationPort = Convert.ToInt32(qname.Name.Substring(qname.Name.LastIndexOf(":") + 1));
-                    }
-                    else if (qname.Namespace.IndexOf("PlayerState") != -1)
-                    {
-                        statusPort = Convert.ToInt32(qname.Name.Substring(qname.Name.LastIndexOf(":") + 1));
-                    }
-                    else if (qname.Name.IndexOf("vsftpd") != -1)
-                    {
-                        ftpPort = Convert.ToInt32(qname.Name.Substring(qname.Name.LastIndexOf(":") + 1));
-                    }
-                    else if (qname.Name.IndexOf("scrtymgrd") != -1)
-                    {
-                        securityPort = Convert.ToInt32(qname.Name.Substring(qname.Name.LastIndexOf(":") + 1));
-                    }
+                    // If there is no colon, LastIndexOf returns -1 and the whole name is
+                    // parsed, which throws unless it is numeric.
+                    playerPort = Convert.ToInt32(qname.Name.Substring(qname.Name.LastIndexOf(":") + 1));
+                }
+                else if (qname.Namespace.IndexOf("PlayerConfiguration") != -1)
+                {
+                    configurationPort = Convert.ToInt32(qname.Name.Substring(qname.Name.LastIndexOf(":") + 1));
+                }
+                else if (qname.Namespace.IndexOf("PlayerState") != -1)
+                {
+                    statusPort = Convert.ToInt32(qname.Name.Substring(qname.Name.LastIndexOf(":") + 1));
+                }
+                else if (qname.Name.IndexOf("vsftpd") != -1)
+                {
+                    ftpPort = Convert.ToInt32(qname.Name.Substring(qname.Name.LastIndexOf(":") + 1));
+                }
+                else if (qname.Name.IndexOf("scrtymgrd") != -1)
+                {
+                    securityPort = Convert.ToInt32(qname.Name.Substring(qname.Name.LastIndexOf(":") + 1));
                 }
             }
         }

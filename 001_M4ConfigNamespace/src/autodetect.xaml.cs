@@ -250,6 +250,16 @@ namespace M4ConfigNamespace
             AutoDetectRun();
         }
 
+        private void Window_Closed(object sender, EventArgs e)
+        {
+            // A search still running stops with its window: later results are dropped, and the
+            // next window starts a search of its own.
+            if (isRunning)
+            {
+                AutoDetectRun();
+            }
+        }
+
         private void UseDHCPCheckBox_Click(object sender, RoutedEventArgs e)
         {
             useDHCPName = UseDHCPCheckBox.IsChecked.Value;
