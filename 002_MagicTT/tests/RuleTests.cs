@@ -9,8 +9,8 @@ namespace MagicTT.Tests
 {
     public class PatternTests
     {
-        // Walks the strides of a 2x2-cell device pattern over an 8x12 wall from a start cell and
-        // returns the cells visited.
+        // Walks the strides of a 2x2-cell device pattern over a wall 12 high (8 wide unless given)
+        // from a start cell and returns the cells visited.
         private static List<(int, int)> Walk(Func<CubeSize, CubeSize, PsdlPattern> create, int startX, int startY, int wallWidth = 8)
         {
             PsdlPattern pattern = create(new CubeSize(2, 2), new CubeSize(wallWidth, 12));
