@@ -10,7 +10,7 @@ namespace MagicTT
     /// </summary>
     class DisplayConfiguration
     {
-        #region INSTANCE Feilds
+        #region Instance Fields
         public GeneralHeader generalHeader = new GeneralHeader();
         public HexTerminatorRecord generalTerminator = new HexTerminatorRecord();
 
@@ -84,7 +84,7 @@ namespace MagicTT
         /// Node headers are also sorted by port, so nodes follow the same port order as the port
         /// records.
         /// </summary>
-        private static int HeaderLessThan(NodeHeader a, NodeHeader b)
+        private static int NodeLessThan(NodeHeader a, NodeHeader b)
         {
             return a.Port - b.Port;
         }
@@ -114,7 +114,7 @@ namespace MagicTT
             // Sorting has to happen before any port or node is addressed, so their addresses rise
             // with port number.
             configuration.portHeaders.Sort(PortLessThan);
-            configuration.nodeHeaders.Sort(HeaderLessThan);
+            configuration.nodeHeaders.Sort(NodeLessThan);
             configuration.generalHeader.PortAddress = address;
 
             foreach (PortHeader h in configuration.portHeaders)
@@ -183,7 +183,7 @@ namespace MagicTT
             // Example: a sum of 0x10 gives (0x10 ^ 0xFFFFFF) + 1 = 0xFFFFF0, and 0x10 + 0xFFFFF0 =
             // 0x1000000, which is 0 in 24 bits.
             checksum = (checksum ^ 0x00FFFFFF) + 1;
-            configuration.generalHeader.DataChecksum = (int)(checksum & 0x00FFFFFF);
+            configuration.generalHeader.DataChecksum = checksum & 0x00FFFFFF;
             checksum = 0;
 
             // Now for the main computation.
@@ -274,7 +274,7 @@ namespace MagicTT
             // The sum covers every record up to the nodes terminator. The legacy header and
             // translation table are not included.
             checksum = (checksum ^ 0x00FFFFFF) + 1;
-            configuration.generalHeader.HeaderChecksum = (int)(checksum & 0x00FFFFFF);
+            configuration.generalHeader.HeaderChecksum = checksum & 0x00FFFFFF;
         }
 
         /// <summary>

@@ -120,11 +120,10 @@ namespace MagicTT
         protected override void WriteData(Stream outStream, ref int checksum)
         {
             ASCIIEncoding byteEncoding = new ASCIIEncoding();
-            byte[] bufString = null;
             // The leading count word holds the number of data words, which is GetLength minus the
             // count word itself.
-            String sChecksum = String.Format("{0:X6}", GetLength - 1);
-            bufString = byteEncoding.GetBytes(sChecksum);
+            String sCount = String.Format("{0:X6}", GetLength - 1);
+            byte[] bufString = byteEncoding.GetBytes(sCount);
             outStream.Write(bufString, 0, bufString.Length);
 
             checksum += ((int)GetLength - 1);
@@ -189,7 +188,7 @@ namespace MagicTT
             // Adds each of the width/2 bytes of the value to the running checksum.
             for (int j = 0; j < width * 4; j += 8)
             {
-                checksum += (int)(byte)((i >> j) & 0xFF);
+                checksum += (i >> j) & 0xFF;
             }
             // Masks to width/2 bytes so negative or oversized values print exactly width hex
             // digits.
@@ -252,18 +251,18 @@ namespace MagicTT
 
             // Only counts of 1 to 3 bytes add to the checksum; other counts still write but add
             // nothing.
-            if (count == (3))
+            if (count == 3)
             {
                 checksum += LOBYTE(HIWORD(data));
                 checksum += HIBYTE(LOWORD(data));
                 checksum += LOBYTE(LOWORD(data));
             }
-            else if (count == (2))
+            else if (count == 2)
             {
                 checksum += HIBYTE(LOWORD(data));
                 checksum += LOBYTE(LOWORD(data));
             }
-            else if (count == (1))
+            else if (count == 1)
             {
                 checksum += LOBYTE(LOWORD(data));
             }

@@ -9,17 +9,17 @@ namespace MagicTT
         private int signWidth;
         private string modType;
 
-        public MagicPowerSupplyCounter(int height, int width, string ModType) 
+        public MagicPowerSupplyCounter(int height, int width, string modType) 
         {
             signHeight = height;
             signWidth = width;
-            modType = ModType;
+            this.modType = modType;
         }
 
         /// <summary>
         /// Gets the number of power supplies needed for a given mod count
         /// </summary>
-        public int GetNeededPSUCount(int modcount, int[] modCutoffs, bool singlSectionSign)
+        public int GetNeededPSUCount(int modcount, int[] modCutoffs, bool singleSectionSign)
         {
             int returnValue = 0;
 

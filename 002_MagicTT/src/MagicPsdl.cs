@@ -38,7 +38,7 @@ namespace MagicTT
 
         #endregion
 
-        #region Feilds
+        #region Fields
 
         private XmlElement psdlResourcesElement;
         private int signHeight;

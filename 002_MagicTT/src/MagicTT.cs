@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 using System.Xml;
 using System.Xml.Xsl;
 using System.IO;
@@ -106,10 +105,10 @@ namespace MagicTT
             PsdlNormalizer normalizer = new PsdlNormalizer(XmlInheritorPath, XmlExpanderPath);
             normalizer.Normalize(doc);
 
-            XmlElement x = (XmlElement)doc.SelectSingleNode("/SIGN");
+            XmlElement psdlSign = (XmlElement)doc.SelectSingleNode("/SIGN");
             // GetTranslationTable returns null if CreateTable reports failure, so ToArray here
             // relies on it succeeding.
-            MemoryStream translationStream = GetTranslationTable(x, args.NumFaces, args.SignHeight, args.SignWidth, res, args.Author);
+            MemoryStream translationStream = GetTranslationTable(psdlSign, args.NumFaces, args.SignHeight, args.SignWidth, res, args.Author);
             byte[] buffer = translationStream.ToArray();
             translationStream.Close();
             return buffer;
@@ -126,9 +125,8 @@ namespace MagicTT
 
             XmlDocument xmlDoc = new XmlDocument();
             xmlDoc.Load(XmlTranslationsFilePath);
-            XmlElement dd_node;
-            dd_node = (XmlElement)xmlDoc.SelectSingleNode(xPath);
-            if (dd_node == null)
+            XmlElement ddNode = (XmlElement)xmlDoc.SelectSingleNode(xPath);
+            if (ddNode == null)
             {
                 // No template matches this combination of sign size, module id and module size.
                 throw new ArgumentException("Invalid dd element", "XMLTranslations.XML file");
@@ -168,7 +166,7 @@ namespace MagicTT
             // Integer division drops partial modules: a 48x100 sign with 16x32 modules and 2 faces
             // gives 2*(3*3)=18.
             port.Modules = faces * (signHeight / modHeight * (signWidth / modWidth));
-            XmlNodeList list = dd_node.SelectNodes("MLC");
+            XmlNodeList list = ddNode.SelectNodes("MLC");
             if (list != null)
             {
                 // A null list would make the list.Count read below throw.
@@ -232,7 +230,7 @@ namespace MagicTT
                 }
             }
             dcf.nodeHeaders.Add(node);
-            dcf.translationTable.CreateLegacyTable(dd_node);
+            dcf.translationTable.CreateLegacyTable(ddNode);
             using (MemoryStream ms = new MemoryStream())
             {
                 dcf.Write(ms);
@@ -330,7 +328,7 @@ namespace MagicTT
             int nPorts = Math.Max(primaryMax, secondaryMax);
             DisplayConfiguration dcf = new DisplayConfiguration();
 
-            // specs say 1 for plw and plh
+            // specs say 1 for pxw and pxh
             int xPxSize = 1;
             if (ddElem.HasAttribute("pxw"))
                 xPxSize = Convert.ToInt32(ddElem.GetAttribute("pxw"));
@@ -347,7 +345,6 @@ namespace MagicTT
             dcf.contractHeader.Set("standard", "ED1XXXX");
             dcf.sensorHeader.Sensors = 0;
             dcf.sensorHeader.SolarGainEnabled = true;
-            Version ver = Assembly.GetCallingAssembly().GetName().Version;
             dcf.authorHeader.Set(DateTime.Now, author);
             dcf.titleHeader.Set("GalProRev");
             // Rows and columns are counted in pixels of pxh by pxw, e.g. a height of 32 with pxh=2
@@ -411,10 +408,10 @@ namespace MagicTT
             // Module count leaves out faces here, unlike the legacy path.
             port.Modules = (signHeight / modHeight) * (signWidth / modWidth);
 
-            XmlNodeList ddList = ddElem.GetElementsByTagName("VLPL4.VERBOSE");
-            XmlElement ddVerb = (XmlElement)ddList[0];
-            XmlNodeList vlpl4List = ddVerb.GetElementsByTagName("MLC.VERBOSE");
-            port.MLCs = vlpl4List.Count;
+            XmlNodeList vlpl4List = ddElem.GetElementsByTagName("VLPL4.VERBOSE");
+            XmlElement vlpl4 = (XmlElement)vlpl4List[0];
+            XmlNodeList mlcList = vlpl4.GetElementsByTagName("MLC.VERBOSE");
+            port.MLCs = mlcList.Count;
             dcf.portHeaders.Add(port);
             return port;
         }
@@ -425,9 +422,9 @@ namespace MagicTT
         private static NodeHeader AddNodeHeaderToTranslationTable(PortHeader port, DisplayConfiguration dcf, XmlElement ddElem, int cFaces,PSSignResource res, int signHeight, int signWidth)
         {
             NodeHeader node = null;
-            XmlElement ddVerb = (XmlElement)ddElem.GetElementsByTagName("VLPL4.VERBOSE")[0];
-            XmlNodeList vlpl4List = ddVerb.GetElementsByTagName("MLC.VERBOSE");
-            int mlcList = vlpl4List.Count;
+            XmlElement vlpl4 = (XmlElement)ddElem.GetElementsByTagName("VLPL4.VERBOSE")[0];
+            XmlNodeList mlcList = vlpl4.GetElementsByTagName("MLC.VERBOSE");
+            int mlcPerFace = mlcList.Count;
 
             bool isSingle = true;
             // A sign exceeding either single-section limit is split into width sections when power
@@ -439,9 +436,9 @@ namespace MagicTT
                 node = new NodeHeader();
                 node.Port = port.Port;
                 int isacs = 0;
-                for (int j = 0; j < mlcList; j++)
+                for (int j = 0; j < mlcPerFace; j++)
                 {
-                    XmlElement mlc = (XmlElement)vlpl4List[j];
+                    XmlElement mlc = (XmlElement)mlcList[j];
                     int w = Convert.ToInt32(mlc.GetAttribute("w"));
                     int h = Convert.ToInt32(mlc.GetAttribute("h"));
 
@@ -462,7 +459,7 @@ namespace MagicTT
                         // The default split gives half the module pixels to high and half to low,
                         // e.g. 4 nodes of 16x32 give 1024.
                         int high = (nodes * (res.ModSize.Width * res.ModSize.Height))/2;
-                        int highAccumulator = high;
+                        int low = high;
                         int mlcCount = h / res.ModSize.Height;
                         XmlNodeList submodgroups = mlc.GetElementsByTagName("SUBMODGROUP.VERBOSE");
                         bool submodgrouped = submodgroups.Count > 0;
@@ -497,7 +494,7 @@ namespace MagicTT
                                         else
                                             nodeList = secondRow.SelectNodes("descendant::*[name(.)='SUBMOD.VERBOSE']");
                                         high = highList.Count;
-                                        highAccumulator = lowList.Count;
+                                        low = lowList.Count;
                                         nodes = nodeList.Count;
                                     }
                                     else if(rowList.Count == 1)
@@ -506,13 +503,13 @@ namespace MagicTT
                                         XmlNodeList highList = firstRow.SelectNodes("descendant::*[name(.)='PIXEL.VERBOSE']");
                                         XmlNodeList nodeList = firstRow.SelectNodes("descendant::*[name(.)='SUBMOD.VERBOSE']");
                                         high = highList.Count;
-                                        highAccumulator = 0;
+                                        low = 0;
                                         nodes = nodeList.Count;
                                     }
                                 }
                                 mlcElement.outputs[k].nodes = nodes - 1;
                                 mlcElement.outputs[k].high = high - 1;
-                                mlcElement.outputs[k].low = highAccumulator - 1;
+                                mlcElement.outputs[k].low = low - 1;
                             }
                             else
                             {

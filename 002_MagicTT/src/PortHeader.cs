@@ -16,7 +16,7 @@ namespace MagicTT
 
         public PortHeader(ref int address, int port, int startAddress, int endAddress,
             int logicCards, int repeaterCards, int proPixelDrivers, int panelControllers,
-            int fans, bool outputEnabled, bool outputReversed, int mLCs, int modules, int iSACDevices)
+            int fans, bool outputEnabled, bool outputReversed, int mlcs, int modules, int isacDevices)
             : base(address)
         {
             // Initialize to an "error" state to make sure these settings all get specified correctly            
@@ -31,9 +31,9 @@ namespace MagicTT
             Fans = fans;
             OutputEnabled = outputEnabled;
             OutputReversed = outputReversed;
-            MLCs = mLCs;
+            MLCs = mlcs;
             Modules = modules;
-            ISACDevices = iSACDevices;
+            ISACDevices = isacDevices;
 
             address += (int)GetLength;
         }

@@ -87,8 +87,7 @@ namespace MagicTT
                     // their containers.
                     TraverseFillers(node.SelectNodes("child::*"));
                 }
-                string sName;
-                sName = node.Name;
+                string sName = node.Name;
                 // Matches element names ending in ".FILLER"; the prefix before the final dot names
                 // the generated VERBOSE elements.
                 if (sName.Length > 7 && sName.Substring(sName.Length - 7, 7) == ".FILLER")
@@ -229,15 +228,14 @@ namespace MagicTT
                 xmlAttr = (XmlAttribute)node.Attributes.GetNamedItem("physgroup");
                 if (xmlAttr != null)
                 {
-                    string temp = xmlAttr.Value;
+                    string physgroup = xmlAttr.Value;
                     xmlAttr = psdlDoc.CreateAttribute("physgroup");
-                    xmlAttr.Value = temp;
+                    xmlAttr.Value = physgroup;
                     xmlElem.Attributes.SetNamedItem(xmlAttr);
                 }
 
                 xmlAttr = psdlDoc.CreateAttribute("next");
-                Vector temp2 = vectors[i];
-                xmlAttr.Value = temp2.ToString();
+                xmlAttr.Value = vectors[i].ToString();
                 xmlElem.Attributes.SetNamedItem(xmlAttr);
 
                 for (int j = 0; j < count; j++)

@@ -9,12 +9,10 @@ namespace MagicTT
         public SnakePattern(CubeSize deviceSize, CubeSize parentSize)
             : base(deviceSize, parentSize)
         {
-            #region Read Only Members
             // There is one vector per device: W·H − H horizontal steps, H − 1 vertical steps and a
             // final zero.
             m_nVectorCount = m_nHorizontal * m_nVertical;
             m_pVectors = new Vector[m_nVectorCount];
-            #endregion
 
             GeneratePattern();
         }

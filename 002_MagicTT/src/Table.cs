@@ -29,7 +29,7 @@ namespace MagicTT
         }
         public UInt64 TableIndex(UInt32 i, UInt32 j)
         {
-            return tableArray[(UInt64)i][(UInt64)j];
+            return tableArray[i][j];
         }
 
         public UInt32 GetWidth

@@ -55,13 +55,13 @@ namespace MagicTT
 
             // If the child is missing, this yields null and the attribute read below throws.
             ddElement = (XmlElement)ddElement.SelectSingleNode("VLPL4.VERBOSE");
-            XmlAttribute verb = (XmlAttribute)ddElement.Attributes.GetNamedItem("start");
-            if (verb != null && verb.Name == "start")
+            XmlAttribute startAttribute = (XmlAttribute)ddElement.Attributes.GetNamedItem("start");
+            if (startAttribute != null && startAttribute.Name == "start")
             {
-                Vector tempVector;
-                if (Vector.TryParse(verb.Value, out tempVector))
+                Vector startVector;
+                if (Vector.TryParse(startAttribute.Value, out startVector))
                 {
-                    WriteTable(ddElement, (uint)tempVector.X, (uint)tempVector.Y);
+                    WriteTable(ddElement, (uint)startVector.X, (uint)startVector.Y);
                 }
                 else
                 {
@@ -94,8 +94,8 @@ namespace MagicTT
             x = element.Attributes.GetNamedItem("x") != null ? Convert.ToUInt32(element.GetAttribute("x")) : x; // CHECK FOR NEW X
             y = element.Attributes.GetNamedItem("y") != null ? Convert.ToUInt32(element.GetAttribute("y")) : y; // CHECK FOR NEW Y
 
-            x += (uint)(element.Attributes.GetNamedItem("cx") != null ? Convert.ToUInt32(element.GetAttribute("cx")) : 0);
-            y += (uint)(element.Attributes.GetNamedItem("cy") != null ? Convert.ToUInt32(element.GetAttribute("cy")) : 0);
+            x += element.Attributes.GetNamedItem("cx") != null ? Convert.ToUInt32(element.GetAttribute("cx")) : 0;
+            y += element.Attributes.GetNamedItem("cy") != null ? Convert.ToUInt32(element.GetAttribute("cy")) : 0;
             if (!element.HasChildNodes)
             {
     
