@@ -27,10 +27,10 @@ namespace M4ConfigNamespace
         {
             try
             {
-                Process chmHelp = new Process();
-                chmHelp.StartInfo.FileName = "iexplore";
-                chmHelp.StartInfo.Arguments = "http://www.displaymaker.example/";
-                chmHelp.Start();
+                Process browser = new Process();
+                browser.StartInfo.FileName = "iexplore";
+                browser.StartInfo.Arguments = "http://www.displaymaker.example/";
+                browser.Start();
             }
             catch { }
         }

@@ -22,7 +22,6 @@ namespace M4ConfigNamespace
             DeletePropButton = DeletePropertyButton;
             PropBorder = PropNameBorder;
             PropName = PropertyName;
-            XmlSchemaElement schema = elem.SchemaInfo.SchemaElement;
             
             SetRange();
             SetDefaults();
@@ -66,8 +65,8 @@ namespace M4ConfigNamespace
                 XmlSchemaSimpleType simpleType = (XmlSchemaSimpleType)XElem.SchemaInfo.SchemaElement.ElementSchemaType;
                 if (simpleType.TypeCode == XmlTypeCode.String)
                 {
-                    XmlSchemaSimpleTypeRestriction simpleType2 = (XmlSchemaSimpleTypeRestriction)simpleType.Content;
-                    foreach (XmlSchemaObject obj in simpleType2.Facets)
+                    XmlSchemaSimpleTypeRestriction restriction = (XmlSchemaSimpleTypeRestriction)simpleType.Content;
+                    foreach (XmlSchemaObject obj in restriction.Facets)
                     {
                         XmlSchemaFacet facetType = (XmlSchemaFacet)obj;
                         if (facetType is XmlSchemaEnumerationFacet)

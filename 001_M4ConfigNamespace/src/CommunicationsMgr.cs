@@ -226,8 +226,7 @@ namespace M4ConfigNamespace
                 // Get the object
                 //
                 Uri serverUri = new Uri("ftp://" + address + ":" + defaultFtpPort + "/" + directory);
-                FtpWebRequest reqFTP;
-                reqFTP = (FtpWebRequest)WebRequest.Create(serverUri.OriginalString);
+                FtpWebRequest reqFTP = (FtpWebRequest)WebRequest.Create(serverUri.OriginalString);
                 reqFTP.KeepAlive = false;
                 reqFTP.Credentials = new NetworkCredential(userPass.username, userPass.password);
                 reqFTP.Method = WebRequestMethods.Ftp.ListDirectoryDetails;
@@ -265,8 +264,7 @@ namespace M4ConfigNamespace
                 // Get the object
                 //
                 Uri serverUri = new Uri("ftp://" + address + ":" + defaultFtpPort + "/" + directory);
-                FtpWebRequest reqFTP;
-                reqFTP = (FtpWebRequest)WebRequest.Create(serverUri.OriginalString);
+                FtpWebRequest reqFTP = (FtpWebRequest)WebRequest.Create(serverUri.OriginalString);
                 reqFTP.KeepAlive = false;
                 reqFTP.Credentials = new NetworkCredential(userPass.username, userPass.password);
                 reqFTP.Method = WebRequestMethods.Ftp.ListDirectoryDetails;
@@ -325,8 +323,7 @@ namespace M4ConfigNamespace
                 }
                 else
                 {
-                    FileStruct fs;
-                    fs = new FileStruct();
+                    FileStruct fs = new FileStruct();
 
                     // extract the filename from the message
                     //
@@ -425,7 +422,6 @@ namespace M4ConfigNamespace
                         RecursiveCreateDirectory(GetFtpBaseUri(address).OriginalString + "/", filePath.Substring(0, lastPos), true, !firmwareUpload);
                     }
                 }
-                uploadUri = new Uri("ftp://" + address + ":" + defaultFtpPort + "/" + filePath);
 
                 using (WebClient wc = new WebClient())
                 {
@@ -653,7 +649,7 @@ namespace M4ConfigNamespace
             // Check if we're done.
             if ((slashIndex != -1) && (createDirectory.Length > slashIndex + 1))
             {
-                rootPath += firstDir.Substring(0);
+                rootPath += firstDir;
                 createDirectory = createDirectory.Substring(slashIndex + 1);
                 RecursiveCreateDirectory(rootPath, createDirectory, false, updateStatusLabel);
             }
@@ -757,10 +753,9 @@ namespace M4ConfigNamespace
 
         private System.Uri CreateFTPUri(string address, string filePath)
         {
-            int newFtpPort = defaultFtpPort;
             try
             {
-                return new Uri("ftp://" + address + ":" + newFtpPort.ToString() + filePath);
+                return new Uri("ftp://" + address + ":" + defaultFtpPort.ToString() + filePath);
             }
             catch
             {
@@ -876,11 +871,9 @@ namespace M4ConfigNamespace
 
         private EndpointAddress CreateStatusEndpoint(string address)
         {
-            int port = defaultStatusPort;
-
             try
             {
-                return new EndpointAddress(new Uri("http://" + address + ":" + port), new AddressHeader[] { });
+                return new EndpointAddress(new Uri("http://" + address + ":" + defaultStatusPort), new AddressHeader[] { });
             }
             catch (UriFormatException)
             {
@@ -890,11 +883,9 @@ namespace M4ConfigNamespace
 
         private EndpointAddress CreateDiagnosticsEndpoint(string address)
         {
-            int port = defaultDiagServicePort;
-
             try
             {
-                return new EndpointAddress(new Uri("http://" + address + ":" + port), new AddressHeader[] { });
+                return new EndpointAddress(new Uri("http://" + address + ":" + defaultDiagServicePort), new AddressHeader[] { });
             }
             catch (UriFormatException)
             {
@@ -904,11 +895,9 @@ namespace M4ConfigNamespace
 
         private EndpointAddress CreateConfigEndpoint(string address)
         {
-            int port = defaultConfigPort;
-
             try
             {
-                return new EndpointAddress(new Uri("http://" + address + ":" + port), new AddressHeader[] { });
+                return new EndpointAddress(new Uri("http://" + address + ":" + defaultConfigPort), new AddressHeader[] { });
             }
             catch (UriFormatException)
             {
@@ -917,11 +906,9 @@ namespace M4ConfigNamespace
         }
         private EndpointAddress CreatePlayerEndpoint(string address)
         {
-            int port = defaultPlayerPort;
-
             try
             {
-                return new EndpointAddress(new Uri("http://" + address + ":" + port), new AddressHeader[] { });
+                return new EndpointAddress(new Uri("http://" + address + ":" + defaultPlayerPort), new AddressHeader[] { });
             }
             catch (UriFormatException)
             {

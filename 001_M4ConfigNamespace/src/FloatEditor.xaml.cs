@@ -129,8 +129,8 @@ namespace M4ConfigNamespace
         {
             // The element is built in a new document, apart from XElem's, so a caller must import
             // it before inserting it elsewhere.
-            XmlDocument Document = new XmlDocument();
-            XmlElement property = Document.CreateElement(XElem.Name, XElem.NamespaceURI);
+            XmlDocument doc = new XmlDocument();
+            XmlElement property = doc.CreateElement(XElem.Name, XElem.NamespaceURI);
             // A null spin box value becomes an empty string.
             property.InnerText = Convert.ToString(SpinBox.Value, CultureInfo.InvariantCulture);
             return property;

@@ -174,7 +174,7 @@ namespace M4ConfigNamespace
                     }
                     catch
                     {
-                        MessageBox.Show("Invalid Auto Detect value in " + Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + "\\Privifen\\M4Config\\settings.xml" + "\n\nThe Auto Detect Timeout will be set to 3000 milliseconds.");
+                        MessageBox.Show("Invalid Auto Detect value in " + M4Constants.GetAppDataPath() + "settings.xml" + "\n\nThe Auto Detect Timeout will be set to 3000 milliseconds.");
                         autoDetectTimeout = 3000;
                     }
                 }
@@ -220,9 +220,9 @@ namespace M4ConfigNamespace
             }
         }
 
-        private void SetDefaultPorts(XmlElement DefaultsElement)
+        private void SetDefaultPorts(XmlElement defaultsElement)
         {
-            XmlElement ports = (XmlElement)DefaultsElement.SelectSingleNode("Ports");
+            XmlElement ports = (XmlElement)defaultsElement.SelectSingleNode("Ports");
             if (ports != null)
             {
                 // Unknown child names are ignored. A non-numeric port throws out of ApplySettings,
@@ -445,7 +445,7 @@ namespace M4ConfigNamespace
                 {
                     useDHCPElem.InnerText = "False";
                 }
-                settingsDoc.Save(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + "\\Privifen\\M4Config\\settings.xml");
+                settingsDoc.Save(M4Constants.GetAppDataPath() + "settings.xml");
             }
             catch
             {
@@ -868,9 +868,6 @@ namespace M4ConfigNamespace
             {
                 statusBar.IncrementProgressBar();
                 statusBar.SetLabel("Sending Configuration...", StatusType.Normal);
-                // el is built but never sent; commMgr.SetConfig is given the whole configDoc.
-                XmlElement el = configDoc.CreateElement(configElement.Name, configDoc.DocumentElement.NamespaceURI);
-                el.InnerXml = configElement.InnerXml;
                 workerIsBusy = true;
                 // A false return means the request could not be started, so the busy flag is
                 // dropped at once. Otherwise client_PutResourcePropertyDocumentCompleted clears
@@ -1199,7 +1196,6 @@ namespace M4ConfigNamespace
             {
                 thisWin.statusBar.SetLabel("Couldn't retrieve Configuration", StatusType.Error, "Configuration document is null");
             }
-            ClientBase<IResourceProperties> client = (ClientBase<IResourceProperties>)sender;
             commMgr.GetConfigurationSchema(thisWin.addressBox.Text, client_GetResourcePropertySchemaCompleted);
             thisWin.statusBar.IncrementProgressBar();
         }
@@ -1399,23 +1395,19 @@ namespace M4ConfigNamespace
             // We only had to worry since the M4 firmware didn't support the non-evenly divisible case
             try
             {
-                // Width is read into height and Height into width, and the checks below pair
-                // height with modWidth and width with modHeight, so each check compares the
-                // configured Width with ModuleWidth and the configured Height with ModuleHeight.
-                // Renaming one side without the other changes which dimension is validated.
-                int height = Convert.ToInt32(GetXmlValue("Width"));
-                int width = Convert.ToInt32(GetXmlValue("Height"));
+                int width = Convert.ToInt32(GetXmlValue("Width"));
+                int height = Convert.ToInt32(GetXmlValue("Height"));
                 int modHeight = Convert.ToInt32(GetXmlValue("ModuleHeight"));
                 int modWidth = Convert.ToInt32(GetXmlValue("ModuleWidth"));
                 // A ModuleWidth or ModuleHeight of zero throws DivideByZeroException here, which
                 // the catch below turns into a failed status and a false return. Example: Width
                 // 96, ModuleWidth 32 passes; Width 100, ModuleWidth 32 is refused.
-                if (height % modWidth != 0)
+                if (width % modWidth != 0)
                 {
                     MessageBox.Show("Width must be evenly divisible by Module Width");
                     return false;
                 }
-                if (width % modHeight != 0)
+                if (height % modHeight != 0)
                 {
                     MessageBox.Show("Height must be evely divisible by Module Height");
                     return false;
@@ -1591,8 +1583,8 @@ namespace M4ConfigNamespace
                 int numberOfFaces = Convert.ToInt32(GetXmlValue("NumberOfFaces"));
                 // One face sends "0" as the primary port list and any other face count sends "0
                 // 1". The secondary port list is always empty.
-                string portra1 = numberOfFaces == 1 ? "0" : "0 1";
-                string portra2 = "";
+                string primaryPorts = numberOfFaces == 1 ? "0" : "0 1";
+                string secondaryPorts = "";
 
                 TTArguments args = new TTArguments();
                 args.Author = "M4Config";
@@ -1601,8 +1593,8 @@ namespace M4ConfigNamespace
                 args.NumFaces = numberOfFaces;
                 args.ModuleName = targetMod;
                 args.ResourcesFilePath = signpath;
-                args.PrimaryPort =  portra1;
-                args.SecondaryPort = portra2;
+                args.PrimaryPort =  primaryPorts;
+                args.SecondaryPort = secondaryPorts;
 
                 ttData = MagicTT.MagicTT.GenerateM4TT(args);
             }

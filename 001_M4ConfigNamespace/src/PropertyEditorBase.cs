@@ -118,7 +118,7 @@ namespace M4ConfigNamespace
 
         #endregion
 
-        #region foo
+        #region Modified State
 
         /// <summary>
         /// Sets the IsModified flag
@@ -162,7 +162,6 @@ namespace M4ConfigNamespace
 
         public void UserControl_MouseWheel(object sender, MouseWheelEventArgs e)
         {
-            string tmp = XElem.Name;
             // Wheel events are re-raised on the parent record only when it is nested, so a nested
             // scroller does not swallow scrolling of the outer list.
             if (ParentRecord != null && ParentRecord.ParentRecord != null)
@@ -187,7 +186,7 @@ namespace M4ConfigNamespace
                     // combinations leave the event unhandled, so default focus handling runs.
                     if(Keyboard.Modifiers == 0)
                     {
-                        object tmp = SelectSiblingFromCurrentItem(this as Object, +1);
+                        object tmp = SelectSiblingFromCurrentItem(this, +1);
 
                         // Landing on a record descends to its first leaf, or its last leaf when
                         // moving backward, so focus always ends on an editable field.
@@ -202,7 +201,7 @@ namespace M4ConfigNamespace
                     }
                     else if (Keyboard.Modifiers == ModifierKeys.Shift)
                     {
-                        object tmp = SelectSiblingFromCurrentItem(this as Object, -1);
+                        object tmp = SelectSiblingFromCurrentItem(this, -1);
 
                         if (tmp is RecordEditor)
                             tmp = FindEdgeItemInRecord(tmp as RecordEditor, true);
@@ -248,9 +247,9 @@ namespace M4ConfigNamespace
             if (tmpParent == null)
                 return null;
 
-            int index = tmpParent.PropertyList.Items.IndexOf(editorListItem as Object);
+            int index = tmpParent.PropertyList.Items.IndexOf(editorListItem);
 
-            //Check0 to see if siblings of this list item are available.
+            // Check to see if siblings of this list item are available.
             int count = tmpParent.PropertyList.Items.Count;
             if(index + steps < count && index + steps >= 0)
                 return tmpParent.PropertyList.Items.GetItemAt(index + steps);
@@ -258,7 +257,7 @@ namespace M4ConfigNamespace
             if (tmpParent.ParentRecord == null)
                 return null;
             
-            //Check1 to see if siblings of the next record up are available.
+            // Check to see if siblings of the next record up are available.
             //We've already checked the availability of this item's siblings.
             return SelectSiblingFromCurrentItem(tmpParent, steps);
         }
@@ -297,7 +296,7 @@ namespace M4ConfigNamespace
             RecordEditor parentsParent = (editorListItem as PropertyEditorBase).ParentRecord;
             // This looks up the parent record within its own PropertyList, not within its parent's
             // list.
-            int index = parentsParent.PropertyList.Items.IndexOf(parentsParent as Object);
+            int index = parentsParent.PropertyList.Items.IndexOf(parentsParent);
 
             if (index + stepsAway < parentsParent.PropertyList.Items.Count && index + stepsAway >= 0)
             {

@@ -138,9 +138,8 @@ namespace M4ConfigNamespace
                 foreach (XmlSchemaObject obj in sequence.Items)
                 {
                     XmlSchemaElement elem = ((XmlSchemaElement)obj);                
-                    XmlSchemaParticle schemaEntry = elem;
                     int elemCount = GetElementCount(elem.Name);
-                    if (schemaEntry.MaxOccurs > elemCount)
+                    if (elem.MaxOccurs > elemCount)
                     {
                         addPropertyList.Add(elem);
 
@@ -486,23 +485,23 @@ namespace M4ConfigNamespace
             }            
             else
             {
-                AddDefaulChildElements(newElem, newSchemaElem);
+                AddDefaultChildElements(newElem, newSchemaElem);
             }
                                
             // elementIndex is one past the chosen name's position in sequence order. The search
             // for a following sibling starts there.
             int elementIndex = 0;
-            bool index = false;
-            for (int i = 0; i < elementListOrder.GetLength(0) && index == false; i++)
+            bool found = false;
+            for (int i = 0; i < elementListOrder.GetLength(0) && found == false; i++)
             {
                 if (elementListOrder[i] == text)
                 {
                     elementIndex = i + 1;
-                    index = true;
+                    found = true;
                 }
             }
 
-            index = false;
+            found = false;
 
             bool lastNode = false;
             XmlNode insertAfterNode = XElem.ChildNodes[0];
@@ -510,18 +509,18 @@ namespace M4ConfigNamespace
             // This finds the first existing child whose name comes later in the sequence; the new
             // element is placed before it. If none exists, or the chosen name is last in the
             // sequence, it is appended after the last child.
-            for(int i = elementIndex; i < elementListOrder.GetLength(0) && index == false; i++)
+            for(int i = elementIndex; i < elementListOrder.GetLength(0) && found == false; i++)
             {
                 foreach(XmlNode elem in this.XElem.ChildNodes)
                 {
                     if (elem.Name == elementListOrder[i])
                     {
                         insertAfterNode = elem;
-                        index = true;
+                        found = true;
                         break;
                     }
                 }
-                if (index == false && i == elementListOrder.GetLength(0) - 1)
+                if (found == false && i == elementListOrder.GetLength(0) - 1)
                 {
                     lastNode = true;
                 }
@@ -537,8 +536,6 @@ namespace M4ConfigNamespace
             {
                 insertAfterNode.ParentNode.InsertBefore(newElem, insertAfterNode);
             }
-
-            string nodeName = insertAfterNode?.Name;
 
             Exception ex;
             if (ValidateDocument(out ex))
@@ -565,7 +562,7 @@ namespace M4ConfigNamespace
         /// This recursively creates child elements for a complex type, using defaults where the
         /// schema gives them. It assumes each complex type's particle is a sequence of elements.
         /// </summary>
-        private void AddDefaulChildElements(XmlElement newElem, XmlSchemaElement newSchemaElem)
+        private void AddDefaultChildElements(XmlElement newElem, XmlSchemaElement newSchemaElem)
         {
             if (newSchemaElem.ElementSchemaType is XmlSchemaComplexType)
             {
@@ -581,7 +578,7 @@ namespace M4ConfigNamespace
                     }
                     else
                     {
-                        AddDefaulChildElements(xElem, xSchemaElem);
+                        AddDefaultChildElements(xElem, xSchemaElem);
                     }
                     newElem.AppendChild(xElem);
                 }

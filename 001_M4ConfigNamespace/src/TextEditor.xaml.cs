@@ -129,7 +129,6 @@ namespace M4ConfigNamespace
 
                         if (facet is XmlSchemaPatternFacet)
                         {
-                            XmlSchemaPatternFacet patternFacet = (XmlSchemaPatternFacet)facet;
                             // Only the last pattern facet is kept when a restriction lists
                             // several.
                             regex = new Regex("^(" + facet.Value + ")$");
@@ -138,11 +137,11 @@ namespace M4ConfigNamespace
                 }
                 else if (xmlSchemaSimpleType.Content is XmlSchemaSimpleTypeUnion)
                 {
-                    XmlSchemaSimpleTypeUnion restriction = (XmlSchemaSimpleTypeUnion)xmlSchemaSimpleType.Content;
+                    XmlSchemaSimpleTypeUnion union = (XmlSchemaSimpleTypeUnion)xmlSchemaSimpleType.Content;
 
                     String regexOptions = "";
 
-                    foreach (XmlSchemaSimpleType baseType in restriction.BaseMemberTypes)
+                    foreach (XmlSchemaSimpleType baseType in union.BaseMemberTypes)
                     {
                         if (baseType.Content is XmlSchemaSimpleTypeRestriction)
                         {

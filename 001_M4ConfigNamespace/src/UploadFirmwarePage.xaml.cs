@@ -347,12 +347,12 @@ namespace M4ConfigNamespace
             // must match the one InstallFirmware passes.
             CommunicationsMgr comms = new CommunicationsMgr();
             //Send the file to the player, then install
-            byte[] BArray = File.ReadAllBytes(wizData.FirmwarePath);
+            byte[] data = File.ReadAllBytes(wizData.FirmwarePath);
             StatusLabel.Content = "Uploading firmware...";
             this.IsPageSafeToClose = false;
             // False means the transfer never started. Cancel stays enabled as the way out and
             // returns Error.
-            if (!comms.SendFile(BArray, wizData.ControllerAddress, "/home/Obdenia/.update/" + filename, false, new UploadDataCompletedEventHandler(ftp_UploadFirmwareCompleted), true))
+            if (!comms.SendFile(data, wizData.ControllerAddress, "/home/Obdenia/.update/" + filename, false, new UploadDataCompletedEventHandler(ftp_UploadFirmwareCompleted), true))
             {
                 this.IsPageSafeToClose = true;
                 if (this.CancelRequested)

@@ -133,9 +133,7 @@ namespace M4ConfigNamespace
             port = sProp.EndpointAddress.Uri.Port;
             // Takes the first XAddr as the MAC text, and throws if XAddrs is empty.
             macAddress = sProp.XAddrs[0].OriginalString;
-            ContactTypeCollection ctc;
-            ctc = sProp.Types;
-            foreach (XmlQualifiedName qname in ctc)
+            foreach (XmlQualifiedName qname in sProp.Types)
             {
                 // A type name ends in ":port", so "playerd:5000" gives playerPort 5000; the
                 // order of the checks decides which one wins.

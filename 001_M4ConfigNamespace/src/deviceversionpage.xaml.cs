@@ -21,7 +21,7 @@ namespace M4ConfigNamespace
 		/// <summary>
 		/// Variables
 		/// </summary>
-		private string exp = "//*[local-name()='MLC']";
+		private string mlcQuery = "//*[local-name()='MLC']";
 
 		BootloadWizardData wizData;
 
@@ -74,7 +74,7 @@ namespace M4ConfigNamespace
 			EnableButtons(false, false, true, false, false);
 			CommunicationsMgr commMgr = new CommunicationsMgr();
 			commMgr.QueryResourceProperties(
-				wizData.ControllerAddress, exp, diag_OnQueryProperties); 
+				wizData.ControllerAddress, mlcQuery, diag_OnQueryProperties); 
 		}
 
 		private void diag_OnQueryProperties(object sender, QueryResourcePropertiesCompletedEventArgs result)
@@ -109,22 +109,22 @@ namespace M4ConfigNamespace
 				// Each address "0" starts a new face. Addresses 0,1,0,1 become Face 1,1,2,2;
 				// devices listed before the first address "0" show as Face 0.
 				if (mlc.Address == "0") { number += 1; }
-				TreeViewItem parent1 = new TreeViewItem();
-				parent1.Header = "Face " + number.ToString() + " Address " + mlc.Address.ToString();
+				TreeViewItem deviceItem = new TreeViewItem();
+				deviceItem.Header = "Face " + number.ToString() + " Address " + mlc.Address.ToString();
 
 				// add CSTAT
-				parent1.Items.Add(new TreeViewItem { Header = "CStat: " + mlc.CStat });
+				deviceItem.Items.Add(new TreeViewItem { Header = "CStat: " + mlc.CStat });
 				// Type and revisions are shown only for a device reporting CStat "0". Devices read
 				// with hardware ID "0000" get CStat "64" and show only their CStat.
 				if (mlc.CStat == "0" && mlc.HardwareID != "0") // eliminate errors similar to the management system
 				{
-					parent1.Items.Add(new TreeViewItem { Header = "Type: " + DeviceVersionPage.GetBootloadAttribute(mlc.HardwareID) });
-					parent1.Items.Add(new TreeViewItem { Header = "EPLD Revision: " + mlc.EPLD_Revision });
-					parent1.Items.Add(new TreeViewItem { Header = "Micro Revision: " + mlc.Micro_Revision });
+					deviceItem.Items.Add(new TreeViewItem { Header = "Type: " + DeviceVersionPage.GetBootloadAttribute(mlc.HardwareID) });
+					deviceItem.Items.Add(new TreeViewItem { Header = "EPLD Revision: " + mlc.EPLD_Revision });
+					deviceItem.Items.Add(new TreeViewItem { Header = "Micro Revision: " + mlc.Micro_Revision });
 				}
 
-				parent1.IsExpanded = true;
-				this.MLCsTreeItem.Items.Add(parent1);
+				deviceItem.IsExpanded = true;
+				this.MLCsTreeItem.Items.Add(deviceItem);
 			}
 			this.DevicesItem.IsExpanded = true;
 			this.MLCsTreeItem.IsExpanded = true;

@@ -57,7 +57,7 @@ namespace M4ConfigNamespace
             this.IsPageSafeToClose = true;
             this.CancelRequested = false;
 
-            ((Parent as System.Windows.Window)).Closing += new CancelEventHandler(BootloadPage_Closing);
+            (Parent as System.Windows.Window).Closing += new CancelEventHandler(BootloadPage_Closing);
 
             // Only Cancel is usable during the steps.
             EnableButtons(false, false, true, false);
@@ -131,14 +131,14 @@ namespace M4ConfigNamespace
             //Upload Firmware File
             string remoteURIstring = "/home/Obdenia/" + Path.GetFileName(wizData.BootloadPath);
             // Throws if the path is null or the file cannot be read, since there is no guard here.
-            byte[] Uploaded = File.ReadAllBytes(wizData.BootloadPath);
+            byte[] data = File.ReadAllBytes(wizData.BootloadPath);
 
             this.IsPageSafeToClose = false;
 
             CommunicationsMgr com = new CommunicationsMgr();
             // A false return means the transfer never started, so no completion callback will
             // follow.
-            if (!com.SendFile(Uploaded, wizData.ControllerAddress, remoteURIstring, false,
+            if (!com.SendFile(data, wizData.ControllerAddress, remoteURIstring, false,
                 ftp_UploadBootloadFileCompleted, true))
             {
                 this.IsPageSafeToClose = true;
