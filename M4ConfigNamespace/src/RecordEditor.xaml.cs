@@ -109,11 +109,11 @@ namespace M4ConfigNamespace
         /// </summary>
         public void SetElementListOrder()
         {
-            XmlSchemaComplexType newType = (XmlSchemaComplexType)XElem.SchemaInfo.SchemaElement.ElementSchemaType;
+            XmlSchemaComplexType complexType = (XmlSchemaComplexType)XElem.SchemaInfo.SchemaElement.ElementSchemaType;
 
-            if (newType.ContentTypeParticle is XmlSchemaSequence)
+            if (complexType.ContentTypeParticle is XmlSchemaSequence)
             {
-                XmlSchemaSequence seq = (XmlSchemaSequence)newType.ContentTypeParticle;
+                XmlSchemaSequence seq = (XmlSchemaSequence)complexType.ContentTypeParticle;
                 int count = 0;
                 elementListOrder = new string[seq.Items.Count];
                 foreach (XmlSchemaElement elem in seq.Items)
@@ -131,10 +131,10 @@ namespace M4ConfigNamespace
         public void UpdateAddPropertyList()
         {
             addPropertyList.Clear();
-            XmlSchemaComplexType schemaElement = (XmlSchemaComplexType)XElem.SchemaInfo.SchemaElement.ElementSchemaType;
-            if (schemaElement.ContentTypeParticle is XmlSchemaSequence)
+            XmlSchemaComplexType complexType = (XmlSchemaComplexType)XElem.SchemaInfo.SchemaElement.ElementSchemaType;
+            if (complexType.ContentTypeParticle is XmlSchemaSequence)
             {
-                XmlSchemaSequence sequence = (XmlSchemaSequence)schemaElement.ContentTypeParticle;
+                XmlSchemaSequence sequence = (XmlSchemaSequence)complexType.ContentTypeParticle;
                 foreach (XmlSchemaObject obj in sequence.Items)
                 {
                     XmlSchemaElement elem = ((XmlSchemaElement)obj);                

@@ -110,7 +110,7 @@ namespace M4ConfigNamespace
 				// devices listed before the first address "0" show as Face 0.
 				if (mlc.Address == "0") { number += 1; }
 				TreeViewItem deviceItem = new TreeViewItem();
-				deviceItem.Header = "Face " + number.ToString() + " Address " + mlc.Address.ToString();
+				deviceItem.Header = "Face " + number.ToString() + " Address " + mlc.Address;
 
 				// add CSTAT
 				deviceItem.Items.Add(new TreeViewItem { Header = "CStat: " + mlc.CStat });
