@@ -28,10 +28,9 @@ namespace MagicTT
         {
             dataList.Clear();
 
-            TimeSpan delta;
             // The seconds are counted from the 1970 epoch with no time-zone conversion, so the
             // result depends on the DateTimeKind of the value given.
-            delta = dateTime - new DateTime(1970, 1, 1);
+            TimeSpan delta = dateTime - new DateTime(1970, 1, 1);
             long seconds = (long)delta.TotalSeconds;
 
             string datestring = dateTime.ToString("MMM dd yyyy");
